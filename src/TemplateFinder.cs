@@ -24,9 +24,6 @@ namespace afTemplateFinder
             // event callback functions
             this.KeyPreview = true;
             this.KeyUp += new KeyEventHandler(mainWindow_KeyUp);
-            // This handler is attached in addition to comboBoxKeyword_KeyDown from the designer,
-            // so Enter can run search twice.
-            this.comboBoxKeyword.KeyDown += new KeyEventHandler(comboBoxKeyword_KeyPress);
             this.comboBoxKeyword.MouseDown += new MouseEventHandler(comboBoxKeyword_MouseDown);
             this.richTextBoxResults.MouseDown += new MouseEventHandler(richTextBoxResults_MouseDown);
 
@@ -183,15 +180,6 @@ namespace afTemplateFinder
             {
                 e.Handled = true;
                 moveWindowToRightSide();
-            }
-        }
-
-        // comboBoxKeywords key variables
-        private void comboBoxKeyword_KeyPress(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
-            {
-                search();
             }
         }
 

@@ -28,7 +28,7 @@ namespace afTemplateFinder
         {
             // create variables
             registeredTemplates = new List<Tuple<string, string>>();
-            downloadPath = @"templatefinder\"; // Where to save things
+            downloadPath = @"templatefinder/"; // Where to save things
             documentReady = false;
             // helper variables
             timeout = 0;
@@ -59,24 +59,24 @@ namespace afTemplateFinder
         private void getTemplates()
         {
             // if folders exist
-            if (Directory.Exists(downloadPath + @"dynamics\") &&
-                Directory.Exists(downloadPath + @"graphics\") &&
-                Directory.Exists(downloadPath + @"sound\"))
+            if (Directory.Exists(downloadPath + @"dynamics/") &&
+                Directory.Exists(downloadPath + @"graphics/") &&
+                Directory.Exists(downloadPath + @"sound/"))
             {
                 String path;
 
                 // get filepaths from local templates collection
-                foreach (String file in Directory.GetFiles(downloadPath + @"dynamics\"))
+                foreach (String file in Directory.GetFiles(downloadPath + @"dynamics/"))
                 {
                     path = file;
                     registeredTemplates.Add(new Tuple<string, string>("dynamics",Path.GetFileName(path)));
                 }
-                foreach (String file in Directory.GetFiles(downloadPath + @"graphics\"))
+                foreach (String file in Directory.GetFiles(downloadPath + @"graphics/"))
                 {
                     path = file;
                     registeredTemplates.Add(new Tuple<string, string>("graphics", Path.GetFileName(path)));
                 }
-                foreach (String file in Directory.GetFiles(downloadPath + @"sound\"))
+                foreach (String file in Directory.GetFiles(downloadPath + @"sound/"))
                 {
                     path = file;
                     registeredTemplates.Add(new Tuple<string, string>("sound", Path.GetFileName(path)));
@@ -101,12 +101,12 @@ namespace afTemplateFinder
                 // Create folders if they dont exist already
                 if (!Directory.Exists(downloadPath)) 
                     Directory.CreateDirectory(downloadPath);
-                if (!Directory.Exists(downloadPath + @"\dynamics\"))
-                    Directory.CreateDirectory(downloadPath + @"\dynamics\");
-                if (!Directory.Exists(downloadPath + @"\graphics\"))
-                    Directory.CreateDirectory(downloadPath + @"\graphics\");
-                if (!Directory.Exists(downloadPath + @"\sound\"))
-                    Directory.CreateDirectory(downloadPath + @"\sound\");
+                if (!Directory.Exists(downloadPath + @"/dynamics/"))
+                    Directory.CreateDirectory(downloadPath + @"/dynamics/");
+                if (!Directory.Exists(downloadPath + @"/graphics/"))
+                    Directory.CreateDirectory(downloadPath + @"/graphics/");
+                if (!Directory.Exists(downloadPath + @"/sound/"))
+                    Directory.CreateDirectory(downloadPath + @"/sound/");
 
                 // The wait form is closed after each refresh, so a disposed one is replaced before
                 // showing it again.
@@ -138,7 +138,7 @@ namespace afTemplateFinder
             webClient1 = new WebClient();
             Uri webaddr = new Uri("http://flightmods.example/wp-content/ame/templates.tmd");
             webClient1.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient1_DownloadTemplateListCompleted);
-            webClient1.DownloadFileAsync(webaddr, downloadPath + @"\templates.tmd");
+            webClient1.DownloadFileAsync(webaddr, downloadPath + @"/templates.tmd");
 
             // Waits until every started download has finished; the list download sets startedDL to
             // 1, and UpdateTemplatesFromList then raises it to the number of template files found.
@@ -171,7 +171,7 @@ namespace afTemplateFinder
 
         private void UpdateTemplatesFromList()
         {
-            StreamReader reader = new StreamReader(downloadPath + @"\templates.tmd");
+            StreamReader reader = new StreamReader(downloadPath + @"/templates.tmd");
             String line = "";
             List<Tuple<string/*webaddress*/, string/*filepath*/>> downloads = new List<Tuple<string, string>>();
 
@@ -214,31 +214,31 @@ namespace afTemplateFinder
                         // becomes "arrows.tmd", saved under the category folder and fetched from
                         // the matching server folder.
                         url = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
-                        path = downloadPath + @"\dynamics\" + url;
+                        path = downloadPath + @"/dynamics/" + url;
                         wwwAdress = "http://flightmods.example/wp-content/ame/dynamics/" + url;                      
 
                         // Names from the downloaded list are only accepted if the resulting path
                         // stays inside the category folder, so a name containing ".." cannot write
                         // elsewhere.
-                        if (isInsideFolder(downloadPath + @"\dynamics\", path))
+                        if (isInsideFolder(downloadPath + @"/dynamics/", path))
                             downloads.Add(new Tuple<string, string>(wwwAdress, path));
                     }
                     if (isInGraphicSection) // template is a "graphics/*.tmd" file
                     {
                         url = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
-                        path = downloadPath + @"\graphics\" + url;
+                        path = downloadPath + @"/graphics/" + url;
                         wwwAdress = "http://flightmods.example/wp-content/ame/graphics/" + url;
 
-                        if (isInsideFolder(downloadPath + @"\graphics\", path))
+                        if (isInsideFolder(downloadPath + @"/graphics/", path))
                             downloads.Add(new Tuple<string, string>(wwwAdress, path));
                     }
                     if (isInSoundSection) // template is a "sound/*.tmd" file
                     {
                         url = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
-                        path = downloadPath + @"\sound\" + url;
+                        path = downloadPath + @"/sound/" + url;
                         wwwAdress = "http://flightmods.example/wp-content/ame/sound/" + url;
 
-                        if (isInsideFolder(downloadPath + @"\sound\", path))
+                        if (isInsideFolder(downloadPath + @"/sound/", path))
                             downloads.Add(new Tuple<string, string>(wwwAdress, path));
                     }
                 }
@@ -321,12 +321,12 @@ namespace afTemplateFinder
         {
             String getTemplate = "";
             StreamReader reader = null;
-            String path = downloadPath + @"\dynamics\" + keyword + ".tmd";
+            String path = downloadPath + @"/dynamics/" + keyword + ".tmd";
 
             if (!File.Exists(path))
-                path = downloadPath + @"\graphics\" + keyword + ".tmd";
+                path = downloadPath + @"/graphics/" + keyword + ".tmd";
             if (!File.Exists(path))
-                path = downloadPath + @"\sound\" + keyword + ".tmd";
+                path = downloadPath + @"/sound/" + keyword + ".tmd";
             if (File.Exists(path))
                 reader = new StreamReader(path);
 

@@ -1,0 +1,24 @@
+using System;
+using System.Windows.Forms;
+
+namespace afTemplateFinder
+{
+    static class Program
+    {
+        // the main window and the form shown while templates download, used by TemplateLoader
+        public static TemplateFinder finder;
+        public static WaitForm waitForm = new WaitForm();
+
+        /// <summary>
+        /// Starts the template finder window.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            finder = new TemplateFinder();
+            Application.Run(finder);
+        }
+    }
+}
