@@ -17,8 +17,8 @@ namespace afTemplateFinder
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            finder = new TemplateFinder();
-            Application.Run(finder);
+            // the window keeps itself in finder before its template loader starts
+            Application.Run(new TemplateFinder());
         }
     }
 }

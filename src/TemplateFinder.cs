@@ -7,7 +7,7 @@ namespace afTemplateFinder
     public partial class TemplateFinder : Form
     {
         // private variables
-        private TemplateLoader templateLoader = new TemplateLoader();
+        private TemplateLoader templateLoader;
         /// <summary>
         /// Holds the window bounds saved before snapping so they can be restored.
         /// </summary>
@@ -27,6 +27,8 @@ namespace afTemplateFinder
             this.comboBoxKeyword.MouseDown += new MouseEventHandler(comboBoxKeyword_MouseDown);
             this.richTextBoxResults.MouseDown += new MouseEventHandler(richTextBoxResults_MouseDown);
 
+            // the loader may download at once and centres its wait form over Program.finder
+            Program.finder = this;
             // new template loader
             this.templateLoader = new TemplateLoader();
             // update auto complete function and set console state variables            
@@ -35,9 +37,8 @@ namespace afTemplateFinder
 
         private void updateAutoComplete()
         {
-            // Items are cleared before refilling, but AutoCompleteCustomSource is not, so each
-            // refresh adds the names again.
             comboBoxKeyword.Items.Clear();
+            comboBoxKeyword.AutoCompleteCustomSource.Clear();
             comboBoxKeyword.AutoCompleteSource = AutoCompleteSource.CustomSource;
             
             List<Tuple<string, string>> data = templateLoader.getAutoCompleteSource();
@@ -240,6 +241,7 @@ namespace afTemplateFinder
             {
                 // Called from the background worker's completion, after the wait form is
                 // dismissed.
+                updateAutoComplete();
                 if (!value)
                 {
                     toolStripStatusLabel1.ForeColor = System.Drawing.Color.Red;
@@ -250,7 +252,6 @@ namespace afTemplateFinder
                     toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
                     toolStripStatusLabel1.Text = "Download complete";
                 }
-                updateAutoComplete();
                 pictureBox1.Enabled = true;
             }
         }

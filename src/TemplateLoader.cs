@@ -22,6 +22,7 @@ namespace afTemplateFinder
         // helper variables
         public bool documentReady;
         int startedDL, finishedDL;
+        bool failedDL;
         int timeout, timeoutmax;
 
         public TemplateLoader()
@@ -40,14 +41,14 @@ namespace afTemplateFinder
         }
         BackgroundWorker bgw;
         /// <summary>
-        /// Runs when bgw_DoWork returns, which is after all downloads finish or the timeout
-        /// expires, not necessarily on success.
+        /// Runs when bgw_DoWork returns, which is after all downloads finish, one fails or the
+        /// timeout expires, not necessarily on success.
         /// </summary>
         private void bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Always reports success here; this also rebuilds the autocomplete list and re-enables
-            // the update button.
-            Program.finder.DownloadCompleted = true;
+            // Reports success only when every template arrived; this also rebuilds the
+            // autocomplete list and re-enables the update button.
+            Program.finder.DownloadCompleted = finishedDL == startedDL;
             Program.waitForm.Close();
         }
 
@@ -135,17 +136,19 @@ namespace afTemplateFinder
         {
             startedDL = 1;
             finishedDL = 0;
+            failedDL = false;
+            timeout = 0;
             webClient1 = new WebClient();
             Uri webaddr = new Uri("http://flightmods.example/wp-content/ame/templates.tmd");
             webClient1.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient1_DownloadTemplateListCompleted);
             webClient1.DownloadFileAsync(webaddr, downloadPath + @"/templates.tmd");
 
-            // Waits until every started download has finished; the list download sets startedDL to
-            // 1, and UpdateTemplatesFromList then raises it to the number of template files found.
-            while (finishedDL < startedDL) // wait for thread to finish
+            // Waits until every started download has finished or one has failed; the list download
+            // sets startedDL to 1, and UpdateTemplatesFromList then raises it to the number of
+            // template files found.
+            while (finishedDL < startedDL && !failedDL) // wait for thread to finish
             {
-                // The timeout counter is never reset, so the 100000 ticks of 100 ms (about 10000
-                // seconds) are shared by every refresh for this loader's lifetime.
+                // Each refresh waits at most 100000 ticks of 100 ms (about 10000 seconds).
                 if (timeout < timeoutmax)
                 {
                     System.Threading.Thread.Sleep(100);
@@ -161,11 +164,11 @@ namespace afTemplateFinder
             {
                 Console.WriteLine("-> Download List Complete");
                 UpdateTemplatesFromList();
-                finishedDL++;
             }
             else
             {
                 Console.WriteLine("\nError webClient1_DownloadTemplateListCompleted!\n" + e.Error.ToString());
+                failedDL = true;
             }
         }
 
@@ -283,8 +286,8 @@ namespace afTemplateFinder
             {
                 finishedDL++;
 
-                // Only the last successful download reloads the list; a failed download never
-                // increments finishedDL, so the count is then never reached.
+                // Only the last successful download reloads the list; a failed download ends the
+                // wait instead.
                 if (finishedDL == startedDL) // Inform console and add comboBoxItems
                 {
                     // getTemplates appends to registeredTemplates, which is only safe because
@@ -296,6 +299,7 @@ namespace afTemplateFinder
             else
             {
                 Console.WriteLine("\nError webClient1_DownloadTemplateListCompleted!\n" + e.Error.ToString());
+                failedDL = true;
             }
             if (sender.GetType() == typeof(WebClient))
             {
