@@ -13,10 +13,7 @@ namespace afTemplateFinder.Tests
         {
             run(() =>
             {
-                template("dynamics", "arrows", "a");
-                template("graphics", "hangar", "h");
-                template("sound", "engine", "e");
-                open();
+                openCollection();
 
                 ComboBox keyword = control<ComboBox>("comboBoxKeyword");
                 Assert.Equal(new[] { "arrows", "engine", "hangar" }, keyword.Items.Cast<string>());
@@ -30,19 +27,16 @@ namespace afTemplateFinder.Tests
         {
             run(() =>
             {
-                template("dynamics", "engine", "engine");
-                template("graphics", "hangar", "h");
-                template("sound", "wind", "w");
-                open();
+                openCollection();
                 // written after the start, so that this keyword is typed and not picked from the list
-                template("dynamics", "arrows", "<[dynamics]\n\t<x>\n>");
-                template("graphics", "arrows", "graphics");
+                template("dynamics", "windsock", "<[dynamics]\n\t<x>\n>");
+                template("graphics", "windsock", "graphics");
                 ComboBox keyword = control<ComboBox>("comboBoxKeyword");
                 RichTextBox results = control<RichTextBox>("richTextBoxResults");
                 ToolStripStatusLabel label = control<ToolStripStatusLabel>("toolStripStatusLabel1");
 
                 // typed then Enter: dynamics before graphics, tabs as four spaces
-                keyword.Text = "arrows";
+                keyword.Text = "windsock";
                 raise(keyword, "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 Assert.Equal("<[dynamics]\n    <x>\n>", results.Text);
                 Assert.Equal("Search was successfull", label.Text);
@@ -60,7 +54,7 @@ namespace afTemplateFinder.Tests
 
                 // picked from the list
                 keyword.SelectedItem = "engine";
-                Assert.Equal("engine", results.Text);
+                Assert.Equal("e", results.Text);
             });
         }
 
@@ -69,10 +63,7 @@ namespace afTemplateFinder.Tests
         {
             run(() =>
             {
-                template("dynamics", "arrows", "a");
-                template("graphics", "hangar", "h");
-                template("sound", "engine", "e");
-                open();
+                openCollection();
                 Rectangle area = SystemInformation.WorkingArea;
                 Rectangle before = window.Bounds;
 
@@ -94,10 +85,7 @@ namespace afTemplateFinder.Tests
         {
             run(() =>
             {
-                template("dynamics", "arrows", "a");
-                template("graphics", "hangar", "h");
-                template("sound", "engine", "e");
-                open();
+                openCollection();
                 // reading this file fails; made after the start, so that the keyword is typed
                 Process.Start("ln", "-s /proc/self/mem templatefinder/sound/broken.tmd").WaitForExit();
                 ComboBox keyword = control<ComboBox>("comboBoxKeyword");

@@ -115,10 +115,7 @@ namespace afTemplateFinder.Tests
         {
             run(() =>
             {
-                template("dynamics", "arrows", "a");
-                template("graphics", "hangar", "h");
-                template("sound", "engine", "e");
-                open();
+                openCollection();
                 PictureBox icon = control<PictureBox>("pictureBox1");
                 ToolStripStatusLabel label = control<ToolStripStatusLabel>("toolStripStatusLabel1");
 

@@ -76,6 +76,15 @@ namespace afTemplateFinder.Tests
             window.Show();
         }
 
+        // opens the window on a collection of one template in each folder
+        protected void openCollection()
+        {
+            template("dynamics", "arrows", "a");
+            template("graphics", "hangar", "h");
+            template("sound", "engine", "e");
+            open();
+        }
+
         protected T control<T>(String name)
         {
             return (T)typeof(TemplateFinder).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
