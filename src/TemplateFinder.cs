@@ -27,7 +27,7 @@ namespace afTemplateFinder
             this.comboBoxKeyword.MouseDown += new MouseEventHandler(comboBoxKeyword_MouseDown);
             this.richTextBoxResults.MouseDown += new MouseEventHandler(richTextBoxResults_MouseDown);
 
-            // the loader may download at once and centres its wait form over Program.finder
+            // the loader may download at once, centring its wait form over Program.finder
             Program.finder = this;
             // new template loader
             this.templateLoader = new TemplateLoader();
