@@ -46,6 +46,9 @@ namespace afTemplateFinder
         /// </summary>
         private void bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // a refresh that did not complete lists the collection now on disk instead of none
+            if (finishedDL != startedDL)
+                getTemplates();
             // Reports success only when every template arrived; this also rebuilds the
             // autocomplete list and re-enables the update button.
             Program.finder.DownloadCompleted = finishedDL == startedDL;
@@ -138,6 +141,7 @@ namespace afTemplateFinder
             finishedDL = 0;
             failedDL = false;
             timeout = 0;
+            webClient1.Dispose();
             webClient1 = new WebClient();
             Uri webaddr = new Uri("http://flightmods.example/wp-content/ame/templates.tmd");
             webClient1.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient1_DownloadTemplateListCompleted);
@@ -284,11 +288,12 @@ namespace afTemplateFinder
         {
             if (e.Error == null)
             {
-                finishedDL++;
+                // downloads complete on several threads at once, so each takes its own count
+                int finished = System.Threading.Interlocked.Increment(ref finishedDL);
 
                 // Only the last successful download reloads the list; a failed download ends the
                 // wait instead.
-                if (finishedDL == startedDL) // Inform console and add comboBoxItems
+                if (finished == startedDL) // Inform console and add comboBoxItems
                 {
                     // getTemplates appends to registeredTemplates, which is only safe because
                     // DownloadAllTemplates replaced it with an empty list first.

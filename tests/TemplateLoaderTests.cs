@@ -125,6 +125,8 @@ namespace afTemplateFinder.Tests
                 waitFor(() => icon.Enabled);
                 Assert.Equal("Connecting to flightmods.example failed", label.Text);
                 Assert.Equal(System.Drawing.Color.Red, label.ForeColor);
+                // the keyword box still lists the collection on disk
+                Assert.Equal(new[] { "arrows", "engine", "hangar" }, control<ComboBox>("comboBoxKeyword").Items.Cast<string>());
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form is WaitForm);
 
                 WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", standIn.Port);
