@@ -67,23 +67,18 @@ namespace afTemplateFinder
                 Directory.Exists(downloadPath + @"graphics/") &&
                 Directory.Exists(downloadPath + @"sound/"))
             {
-                String path;
-
                 // get filepaths from local templates collection
                 foreach (String file in Directory.GetFiles(downloadPath + @"dynamics/"))
                 {
-                    path = file;
-                    registeredTemplates.Add(new Tuple<string, string>("dynamics",Path.GetFileName(path)));
+                    registeredTemplates.Add(new Tuple<string, string>("dynamics",Path.GetFileName(file)));
                 }
                 foreach (String file in Directory.GetFiles(downloadPath + @"graphics/"))
                 {
-                    path = file;
-                    registeredTemplates.Add(new Tuple<string, string>("graphics", Path.GetFileName(path)));
+                    registeredTemplates.Add(new Tuple<string, string>("graphics", Path.GetFileName(file)));
                 }
                 foreach (String file in Directory.GetFiles(downloadPath + @"sound/"))
                 {
-                    path = file;
-                    registeredTemplates.Add(new Tuple<string, string>("sound", Path.GetFileName(path)));
+                    registeredTemplates.Add(new Tuple<string, string>("sound", Path.GetFileName(file)));
                 }
 
             }
@@ -298,7 +293,7 @@ namespace afTemplateFinder
                     // getTemplates appends to registeredTemplates, which is only safe because
                     // DownloadAllTemplates replaced it with an empty list first.
                     getTemplates();
-                    Console.WriteLine("-> Updating all templates DONE!",5);
+                    Console.WriteLine("-> Updating all templates DONE!");
                 }
             }
             else
