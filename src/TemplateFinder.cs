@@ -61,13 +61,13 @@ namespace afTemplateFinder
                 // An empty keyword is reported as unsuccessful without touching the loader.
                 if (comboBoxKeyword.Text != "")
                 {
-                    String htmlResult = templateLoader.getTemplateByKeyword(comboBoxKeyword.Text);
+                    String template = templateLoader.getTemplateByKeyword(comboBoxKeyword.Text);
 
                     // An empty result means no template file was found or it could not be read;
                     // the previous result text is kept.
-                    if (htmlResult != "")
+                    if (template != "")
                     {
-                        richTextBoxResults.Text = htmlResult;
+                        richTextBoxResults.Text = template;
                         toolStripStatusLabel1.Text = "Search was successfull";
                         toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
                     }

@@ -206,7 +206,7 @@ namespace afTemplateFinder
                 }
                 else
                 {
-                   String url = "";
+                   String fileName = "";
                    String path = "";
                     String wwwAdress = "";
                                     
@@ -215,9 +215,9 @@ namespace afTemplateFinder
                         // Whitespace is stripped and ".tmd" appended, so a line "  arrows "
                         // becomes "arrows.tmd", saved under the category folder and fetched from
                         // the matching server folder.
-                        url = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
-                        path = downloadPath + @"/dynamics/" + url;
-                        wwwAdress = "http://flightmods.example/wp-content/ame/dynamics/" + url;                      
+                        fileName = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
+                        path = downloadPath + @"/dynamics/" + fileName;
+                        wwwAdress = "http://flightmods.example/wp-content/ame/dynamics/" + fileName;                      
 
                         // Names from the downloaded list are only accepted if the resulting path
                         // stays inside the category folder, so a name containing ".." cannot write
@@ -227,18 +227,18 @@ namespace afTemplateFinder
                     }
                     if (isInGraphicSection) // template is a "graphics/*.tmd" file
                     {
-                        url = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
-                        path = downloadPath + @"/graphics/" + url;
-                        wwwAdress = "http://flightmods.example/wp-content/ame/graphics/" + url;
+                        fileName = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
+                        path = downloadPath + @"/graphics/" + fileName;
+                        wwwAdress = "http://flightmods.example/wp-content/ame/graphics/" + fileName;
 
                         if (isInsideFolder(downloadPath + @"/graphics/", path))
                             downloads.Add(new Tuple<string, string>(wwwAdress, path));
                     }
                     if (isInSoundSection) // template is a "sound/*.tmd" file
                     {
-                        url = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
-                        path = downloadPath + @"/sound/" + url;
-                        wwwAdress = "http://flightmods.example/wp-content/ame/sound/" + url;
+                        fileName = line.Replace(" ", "").Replace("\t", "").Replace("\n", "") + ".tmd";
+                        path = downloadPath + @"/sound/" + fileName;
+                        wwwAdress = "http://flightmods.example/wp-content/ame/sound/" + fileName;
 
                         if (isInsideFolder(downloadPath + @"/sound/", path))
                             downloads.Add(new Tuple<string, string>(wwwAdress, path));
@@ -323,7 +323,7 @@ namespace afTemplateFinder
         /// </summary>
         public String getTemplateByKeyword(String keyword)
         {
-            String getTemplate = "";
+            String template = "";
             StreamReader reader = null;
             String path = downloadPath + @"/dynamics/" + keyword + ".tmd";
 
@@ -337,7 +337,7 @@ namespace afTemplateFinder
             if (reader != null)
             {
                 // Tabs become four spaces so templates line up in the fixed-width result box.
-                try{ getTemplate = reader.ReadToEnd().Replace("\t","    "); }
+                try{ template = reader.ReadToEnd().Replace("\t","    "); }
                 catch(Exception ex) 
                 {
                     new ErrorMessage()
@@ -348,7 +348,7 @@ namespace afTemplateFinder
                 reader.Close();
             }
 
-            return getTemplate;
+            return template;
         }
     }
 }
