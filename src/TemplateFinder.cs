@@ -239,8 +239,8 @@ namespace afTemplateFinder
         {
             set
             {
-                // Called from the background worker's completion, after the wait form is
-                // dismissed.
+                // Called from the background worker's completion, before the wait form is
+                // closed.
                 updateAutoComplete();
                 if (!value)
                 {

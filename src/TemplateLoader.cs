@@ -16,7 +16,7 @@ namespace afTemplateFinder
         // configurations
         private WebClient webClient1;
 
-        List<Tuple<string/*keyword*/, string/*path*/>> registeredTemplates;
+        List<Tuple<string/*category*/, string/*file name*/>> registeredTemplates;
         String downloadPath;
 
         // helper variables
@@ -278,7 +278,7 @@ namespace afTemplateFinder
             }
         }
 
-        // download compledted
+        // download completed
         void c_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
             if (e.Error == null)
@@ -312,7 +312,7 @@ namespace afTemplateFinder
         /// Returns the live list, so later refreshes replace it rather than change what an earlier
         /// caller holds.
         /// </summary>
-        public List<Tuple<string/*keyword*/, string/*path*/>> getAutoCompleteSource()
+        public List<Tuple<string/*category*/, string/*file name*/>> getAutoCompleteSource()
         {
             return registeredTemplates;
         }
